@@ -156,8 +156,8 @@ public class MenuUI : MonoBehaviour {
 	public void musicController()
 	{
 		
-		// Empty matches this first branch, so with no stored value a press stores "ON".
-		if (PlayerPrefs.GetString ("musicStatus")=="OFF" || PlayerPrefs.GetString ("musicStatus")==string.Empty) 
+		// Empty counts as ON here, as in Start, so the first press with no stored value turns music OFF.
+		if (PlayerPrefs.GetString ("musicStatus")=="OFF") 
 		{
 			PlayerPrefs.SetString("musicStatus","ON");
 			musicbtn.GetComponent<Image>().sprite = music_on;
