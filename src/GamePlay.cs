@@ -88,9 +88,8 @@ public class GamePlay : MonoBehaviour {
 				Resume ();
 			}			
 		}
-		// This is checked every frame, so Failed runs on each frame while counter stays below
-		// zero.
-		if (counter < 0) {
+		// failchk, set by Failed, keeps the run-out countdown from failing again on each frame.
+		if (counter < 0 && !failchk) {
 			Failed ();
 		}
 		// The fall height depends on the scene: Level8 fails below Y 2820, Level9 and Level10

@@ -39,9 +39,9 @@ public	void Respawn() {
 				currentMinDistance = currentDistance;
 				curentSpawnPoint = spawnPoints[i];
 				}
+			}
 				
-				// The car moves only at the last index after the full scan, so it needs at least
-				// two spawn points.
+				// The car moves at the last index, after the full scan.
 				if(i==spawnPoints.Length-1){
 				respawnPosition = new Vector3(curentSpawnPoint.transform.position.x,curentSpawnPoint.transform.position.y+1f,curentSpawnPoint.transform.position.z);
 				playerCar.transform.localPosition = curentSpawnPoint.transform.localPosition;
@@ -55,7 +55,6 @@ public	void Respawn() {
 				
 				}
 				
-			}
 			
 		}
 		

@@ -213,6 +213,8 @@ public class Jobs : Play {
 		Assert.False (Shown ("failPnl"));
 		Player.Act ("");
 		Assert.True (Shown ("failPnl"));
+		Player.Act ("");
+		Assert.Equal (1, Logged ("ADManager.Failed"));
 	}
 
 	[Theory]
