@@ -47,7 +47,7 @@ public class DeathAnimationStart : MonoBehaviour {
        if(col.gameObject.tag == "Fail"){
               print("colide");
             byecycle.GetComponent<Animation>().Stop("ride");
-            byecycle.GetComponent<Animation>().Play("death").ToString () ;  
+            byecycle.GetComponent<Animation>().Play("death");
             // Resumes riding one second after the crash clip starts.
             Invoke("Race", 1);
         } 

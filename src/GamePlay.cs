@@ -94,12 +94,12 @@ public class GamePlay : MonoBehaviour {
 		}
 		// The fall height depends on the scene: Level8 fails below Y 2820, Level9 and Level10
 		// below 2880, and all others below 1677. lvlFail makes the fall fail fire once per load.
-		if (Application.loadedLevelName.ToString().Equals("Level8")) {
+		if (Application.loadedLevelName.Equals("Level8")) {
 						if (this.gameObject.transform.position.y < 2820f  && !lvlFail) {
 							lvlFail = true;		
 								Failed ();
 						}
-				} else if (Application.loadedLevelName.ToString().Equals("Level9") || Application.loadedLevelName.ToString().Equals("Level10")) {
+				} else if (Application.loadedLevelName.Equals("Level9") || Application.loadedLevelName.Equals("Level10")) {
 						if (this.gameObject.transform.position.y < 2880f  && !lvlFail) {
 							lvlFail = true;		
 								Failed ();
@@ -361,7 +361,7 @@ public class GamePlay : MonoBehaviour {
 	public void AnimationOnFail(){
 		print ("colide");
 		byecycle.GetComponent<Animation>().Stop("ride");
-		string deathstring=byecycle.GetComponent<Animation>().Play("death").ToString();
+		byecycle.GetComponent<Animation>().Play("death");
 	}
 
 	public void Race(){
